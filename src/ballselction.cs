@@ -84,16 +84,16 @@ public class ballselction : MonoBehaviour {
 
 	void Start () {
 		Homebtn=GameObject.Find("Home").guiTexture;
-		// Sizing uses guiControl's static results, not this class's helpers. Example: a 256x128
+		// Sizing uses this class's own helpers and their results. Example: a 256x128
 		// inset gives x'=96, y'=5, z=10, so on a 1280 px wide screen the button becomes 256x128.
-		guiControl.buttoncalculations(Homebtn.gameObject.guiTexture.pixelInset.width,Homebtn.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(Homebtn.gameObject.guiTexture.pixelInset.width,Homebtn.gameObject.guiTexture.pixelInset.height,1280,480);
 		// Width is Screen.width/y' and height Screen.width/z, so both scale with screen width and
 		// keep the texture's aspect ratio.
-		Homebtn.pixelInset = new Rect(0, 0,Screen.width/(guiControl.ydashval),Screen.width/(guiControl.zval));
+		Homebtn.pixelInset = new Rect(0, 0,Screen.width/(ydashval),Screen.width/(zval));
 		
 		moregamebtn=GameObject.Find("Mgames").guiTexture;
-		guiControl.buttoncalculations(moregamebtn.gameObject.guiTexture.pixelInset.width,moregamebtn.gameObject.guiTexture.pixelInset.height,1280,480);
-		moregamebtn.pixelInset = new Rect(0, 0,Screen.width/(guiControl.ydashval),Screen.width/(guiControl.zval));
+		buttoncalculations(moregamebtn.gameObject.guiTexture.pixelInset.width,moregamebtn.gameObject.guiTexture.pixelInset.height,1280,480);
+		moregamebtn.pixelInset = new Rect(0, 0,Screen.width/(ydashval),Screen.width/(zval));
 		
 		// Both buttons slide horizontally into place half a second long after a one-second delay.
 		iTween.MoveTo(Homebtn.gameObject, iTween.Hash("x", Homebtnpos.x, "time", 0.5,"delay",1));

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GameManager : MonoBehaviour
+{
+	public static int totalCoin;
+	public static int foundCoin;
+}
