@@ -79,6 +79,7 @@ public class Levelcom : MonoBehaviour
         // Example: if Levelinc was 3 and this was a regular level, it becomes 4 and NextLevel is
         // "Level4".
         NextLevel = "Level" + Levelinc;
+        Loading.levelName = NextLevel;
         // The saved unlock count is only ever raised, never lowered, so replaying an earlier level
         // keeps later levels unlocked.
         if (Levelinc >= PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))

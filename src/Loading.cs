@@ -70,6 +70,7 @@ public class Loading : MonoBehaviour {
 	IEnumerator wait(){
 		
 		yield return new WaitForSeconds(1.00f);
+		Application.LoadLevel(levelName);
 	}
 	
 		

@@ -128,10 +128,9 @@ public class ballselction : MonoBehaviour {
 		ray = Camera.main.ScreenPointToRay (Input.mousePosition);	
 		if (Physics.Raycast (ray, out hit)) {
 		
-			// Choosing ball1 leaves selectedball unchanged from its previous value.
 			if(hit.transform.name =="ball1")
 			{
-				
+				selectedball="ball1";
 				print("selectedball.."+ballselction.selectedball);
 				
 				Application.LoadLevel("Loading");
@@ -159,7 +158,7 @@ public class ballselction : MonoBehaviour {
 	void loadonclick(Vector2 position) {
 		// GUITexture screen rects use the same bottom-left pixel origin as Input.mousePosition.
 		if(Homebtn.GetScreenRect().Contains(position)) {
-			Application.LoadLevel("Menu");
+			Application.LoadLevel("Menupage");
 		}
 	}	
 		
