@@ -21,6 +21,7 @@ public class Loading : MonoBehaviour {
 		loadingtext.pixelOffset = new Vector2(Screen.width/2.2f,Screen.width/10);
 		loadingpage= GameObject.Find("loadingbg").guiTexture;
 		loadingpage.pixelInset = new Rect(0,0,Screen.width,Screen.height);
+		wheelPosition = new Rect(Screen.width/2-Screen.width/20,Screen.height/2-Screen.width/20,Screen.width/10,Screen.width/10);
 		
 		
 	}

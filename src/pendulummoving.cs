@@ -23,7 +23,7 @@ public class pendulummoving : MonoBehaviour {
 		{
 			print("hi 2");
 
-			other.gameObject.rigidbody.velocity = Vector3.right * -100;
+			other.gameObject.rigidbody.velocity = Vector3.right * 100;
 		}
 	}
 }

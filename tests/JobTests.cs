@@ -251,7 +251,7 @@ public class JobTests
 	[Fact]
 	public void PendulumBarsThrowAPlayerSidewaysAndNothingElse()
 	{
-		foreach (var (tag, speed, thrown) in new[] { ("Player", -10f, -100f), ("Player", 10f, -100f), ("Untagged", -10f, -10f) })
+		foreach (var (tag, speed, thrown) in new[] { ("Player", -10f, -100f), ("Player", 10f, 100f), ("Untagged", -10f, -10f) })
 		{
 			Run("load Level1");
 			var ball = Find("ball");
