@@ -11,7 +11,7 @@ public class kkjoystickpos : MonoBehaviour {
     {
         if (MenuPage.RIGHT_JOYSTICK == true)
         {
-            transform.position = new Vector3(0, 0, 0);
+            transform.position = Vector3.zero;
         }
 
         else
@@ -28,7 +28,7 @@ public class kkjoystickpos : MonoBehaviour {
 	{
         if (MenuPage.RIGHT_JOYSTICK == true)
         {
-            transform.position = new Vector3(0, 0, 0);
+            transform.position = Vector3.zero;
         }
 
         else
