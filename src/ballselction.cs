@@ -86,13 +86,13 @@ public class ballselction : MonoBehaviour {
 		Homebtn=GameObject.Find("Home").guiTexture;
 		// Sizing uses this class's own helpers and their results. Example: a 256x128
 		// inset gives x'=96, y'=5, z=10, so on a 1280 px wide screen the button becomes 256x128.
-		buttoncalculations(Homebtn.gameObject.guiTexture.pixelInset.width,Homebtn.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(Homebtn.pixelInset.width,Homebtn.pixelInset.height,1280,480);
 		// Width is Screen.width/y' and height Screen.width/z, so both scale with screen width and
 		// keep the texture's aspect ratio.
 		Homebtn.pixelInset = new Rect(0, 0,Screen.width/(ydashval),Screen.width/(zval));
 		
 		moregamebtn=GameObject.Find("Mgames").guiTexture;
-		buttoncalculations(moregamebtn.gameObject.guiTexture.pixelInset.width,moregamebtn.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(moregamebtn.pixelInset.width,moregamebtn.pixelInset.height,1280,480);
 		moregamebtn.pixelInset = new Rect(0, 0,Screen.width/(ydashval),Screen.width/(zval));
 		
 		// Both buttons slide horizontally into place half a second long after a one-second delay.
